@@ -1524,6 +1524,8 @@ namespace WinBit
 					int idx = this.richTextBox1.Find(s,RichTextBoxFinds.None);
 					while (idx > -1) 
 					{
+						// Mono's Find does not select the match, so it is selected here.
+						richTextBox1.Select(idx, s.Length);
 						richTextBox1.SelectionColor = res.color;
 						richTextBox1.SelectionFont = ulFont;
 						idx = this.richTextBox1.Find(s, idx + res.length,RichTextBoxFinds.None);

@@ -117,7 +117,6 @@ public class Ui : IDisposable
 		if (dialog == null)
 			return;
 
-		timer.Stop();
 		FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
 		if (text != null)
 		{
@@ -147,9 +146,10 @@ public class Ui : IDisposable
 				else
 					c.Text = (string)a[i+1];
 			}
-			((Button)Find(dialog, (string)a[0])).PerformClick();
+			// Clicked after this tick: a timer does not tick again while its handler runs.
+			Button b = (Button)Find(dialog, (string)a[0]);
+			dialog.BeginInvoke(new MethodInvoker(b.PerformClick));
 		}
-		timer.Start();
 	}
 
 	public void Dispose()
