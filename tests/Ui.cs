@@ -17,6 +17,7 @@ public class Ui : IDisposable
 {
 	public Form1 form;
 	public ArrayList messages = new ArrayList();
+	public ArrayList dialogs = new ArrayList();
 	private ArrayList answers = new ArrayList();
 	private Timer timer = new Timer();
 
@@ -50,7 +51,7 @@ public class Ui : IDisposable
 	}
 
 	/// <summary>
-	/// The next dialog gets these values (pairs of a control, by name or "Type:n" for the
+	/// The next dialog (its title and labels are kept in dialogs) gets these values (pairs of a control, by name or "Type:n" for the
 	/// n-th of that type, and a value), then the button with this text is clicked.
 	/// </summary>
 	public void Answer(string button, params object[] pairs)
@@ -130,6 +131,13 @@ public class Ui : IDisposable
 		}
 		else
 		{
+			string labels = dialog.Text;
+			foreach (Control c in dialog.Controls)
+			{
+				if (c is Label)
+					labels += "|" + c.Text;
+			}
+			dialogs.Add(labels);
 			object[] a = (object[])answers[0];
 			answers.RemoveAt(0);
 			for (int i=1;i<a.Length;i+=2)
