@@ -86,7 +86,6 @@ namespace WinBit
 			this.numPos.Name = "numPos";
 			this.numPos.Size = new System.Drawing.Size(96, 20);
 			this.numPos.TabIndex = 1;
-			this.numPos.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// lblCount
 			// 
@@ -103,7 +102,6 @@ namespace WinBit
 			this.numCount.Name = "numCount";
 			this.numCount.Size = new System.Drawing.Size(96, 20);
 			this.numCount.TabIndex = 3;
-			this.numCount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// btnOK
 			// 

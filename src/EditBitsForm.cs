@@ -96,7 +96,6 @@ namespace WinBit
 			this.numPos.Name = "numPos";
 			this.numPos.Size = new System.Drawing.Size(96, 20);
 			this.numPos.TabIndex = 1;
-			this.numPos.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.numPos.ValueChanged += new System.EventHandler(this.num_ValueChanged);
 			// 
 			// lblCount
@@ -114,7 +113,6 @@ namespace WinBit
 			this.numCount.Name = "numCount";
 			this.numCount.Size = new System.Drawing.Size(96, 20);
 			this.numCount.TabIndex = 3;
-			this.numCount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.numCount.Value = new System.Decimal(new int[] {
 																	   8,
 																	   0,

@@ -81,7 +81,6 @@ namespace WinBit
 			this.numPos.Name = "numPos";
 			this.numPos.Size = new System.Drawing.Size(96, 20);
 			this.numPos.TabIndex = 1;
-			this.numPos.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// lblBits
 			// 

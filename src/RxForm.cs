@@ -87,7 +87,6 @@ namespace WinBit
 			this.numBits.Name = "numBits";
 			this.numBits.Size = new System.Drawing.Size(80, 20);
 			this.numBits.TabIndex = 1;
-			this.numBits.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.numBits.Value = new System.Decimal(new int[] {
 																  2,
 																  0,
