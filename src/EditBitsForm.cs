@@ -13,14 +13,14 @@ namespace WinBit
 	/// </summary>
 	public class EditBitsForm : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Label lblPos;
+		protected System.Windows.Forms.Label lblPos;
 		private System.Windows.Forms.NumericUpDown numPos;
 		private System.Windows.Forms.Label lblCount;
 		private System.Windows.Forms.NumericUpDown numCount;
-		private System.Windows.Forms.Label lblBits;
-		private System.Windows.Forms.TextBox txtBits;
-		private System.Windows.Forms.Button btnOK;
-		private System.Windows.Forms.Button btnCancel;
+		protected System.Windows.Forms.Label lblBits;
+		protected System.Windows.Forms.TextBox txtBits;
+		protected System.Windows.Forms.Button btnOK;
+		protected System.Windows.Forms.Button btnCancel;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
