@@ -51,8 +51,9 @@ public class Ui : IDisposable
 	}
 
 	/// <summary>
-	/// The next dialog (its title and labels are kept in dialogs) gets these values (pairs of a control, by name or "Type:n" for the
-	/// n-th of that type, and a value), then the button with this text is clicked.
+	/// The next dialog (its title and labels are kept in dialogs) gets these values (pairs of
+	/// a control, by name or "Type:n" for the n-th of that type, and a value), then the button
+	/// with this text is clicked.
 	/// </summary>
 	public void Answer(string button, params object[] pairs)
 	{
