@@ -1500,6 +1500,9 @@ namespace WinBit
 						break;
 				}
 
+				// Mono keeps the old formatting when the new text equals the old, so the box is
+				// emptied first and every redraw starts from unformatted text.
+				richTextBox1.Text = "";
 				richTextBox1.Text = builder.ToString();
 
 				// Add search results
@@ -1519,16 +1522,17 @@ namespace WinBit
 							s += str0;
 					}
 					// Marks every text occurrence of the pattern, written with the current zero
-					// and one strings, anywhere in the visible text. The position-based marking
-					// that follows works from the stored result positions instead.
-					int idx = this.richTextBox1.Find(s,RichTextBoxFinds.None);
+					// and one strings, anywhere in the visible text: each is looked up in the
+					// box's text (Mono's Find misses one that begins inside a failed partial
+					// match) and selected. The position-based marking that follows works from the
+					// stored result positions instead.
+					int idx = this.richTextBox1.Text.IndexOf(s);
 					while (idx > -1) 
 					{
-						// Mono's Find does not select the match, so it is selected here.
 						richTextBox1.Select(idx, s.Length);
 						richTextBox1.SelectionColor = res.color;
 						richTextBox1.SelectionFont = ulFont;
-						idx = this.richTextBox1.Find(s, idx + res.length,RichTextBoxFinds.None);
+						idx = this.richTextBox1.Text.IndexOf(s, idx + res.length);
 					}
 					for (int j=0;j<res.positions.Length;j++) 
 					{

@@ -64,10 +64,24 @@ public class SearchTests
 			Assert.Equal("0000", ((SearchResult)Assert.Single(results)).pattern);
 			Assert.Equal(Color.Green.ToArgb(), pixel(ui, 0).ToArgb());
 			Assert.Equal(Color.Black.ToArgb(), pixel(ui, 4).ToArgb());
+			Color fore = ((RichTextBox)ui.Get("richTextBox1")).ForeColor;
+			Assert.Equal(fore.ToArgb(), textColor(ui, 3 + 4).ToArgb());
 
 			((MenuItem)ui.Get("mnuEditClear")).PerformClick();
 			Assert.Empty(results);
 			Assert.Equal(Color.White.ToArgb(), pixel(ui, 0).ToArgb());
+			Assert.Equal(fore.ToArgb(), textColor(ui, 3).ToArgb());
+		}
+	}
+
+	[Fact]
+	public void FindMarksATextHitThatBeginsInsideAFailedPartialMatch()
+	{
+		using (Ui ui = new Ui(Ui.TempFile(0xA5)))
+		{
+			ui.Answer("OK", "txtPattern", "0101", "btnColor", Color.Red, "chkShowNbOccurences", false);
+			ui.Call("mnuEditSearch_Click");
+			Assert.Equal(Color.Red.ToArgb(), textColor(ui, 3 + 4).ToArgb());
 		}
 	}
 

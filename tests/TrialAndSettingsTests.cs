@@ -33,6 +33,8 @@ public class TrialAndSettingsTests
 		{
 			if (before != null)
 				Registry.ClassesRoot.CreateSubKey(".jswb12").SetValue("EditFlags", before);
+			else
+				Registry.ClassesRoot.DeleteSubKeyTree(".jswb12", false);
 		}
 	}
 
