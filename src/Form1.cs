@@ -509,7 +509,7 @@ namespace WinBit
 			this.dotNetMenuProvider1.SetDrawSpecial(this.mnuViewStats, true);
 			this.dotNetMenuProvider1.SetImageIndex(this.mnuViewStats, 4);
 			this.mnuViewStats.Index = 0;
-			this.mnuViewStats.Shortcut = System.Windows.Forms.Shortcut.CtrlS;
+			this.mnuViewStats.Shortcut = System.Windows.Forms.Shortcut.CtrlT;
 			this.mnuViewStats.Text = "Statistics...";
 			this.mnuViewStats.Click += new System.EventHandler(this.mnuViewStats_Click);
 			// 
@@ -1483,7 +1483,7 @@ namespace WinBit
 				StringBuilder builder = new StringBuilder();
 				builder.Append(fixLen(index, totalCount, cols));
 
-				for (int i=index;i<(rows*cols)+index;i++) 
+				for (int i=index;(i<(rows*cols)+index) && (i<totalCount);i++) 
 				{
 					builder.Append((ba[i])?(str1):(str0));
 					// A line ends after every cols bits counted from the trim start, or at the
@@ -1536,9 +1536,9 @@ namespace WinBit
 					}
 					for (int j=0;j<res.positions.Length;j++) 
 					{
-						if (res.positions[j] >= currStartIndexText) 
+						if (res.positions[j]+currTrimStart >= currStartIndexText) 
 						{
-							if (res.positions[j] > currStartIndexText + (richTextBox1.TextLength*2)) 
+							if (res.positions[j]+currTrimStart > currStartIndexText + (richTextBox1.TextLength*2)) 
 							{
 								break;
 							}
@@ -1551,7 +1551,7 @@ namespace WinBit
 							// difference.
 							int off = currMaxDescrLen + 2;
 							int currRow = 1;
-							currRow += (res.positions[j]-currStartIndexText)/cols;
+							currRow += (res.positions[j]+currTrimStart-currStartIndexText)/cols;
 							off += ((currMaxDescrLen + 3) * (currRow-1));
 							int pos = res.positions[j] + off - currStartIndexText + currTrimStart;
 							// ReadOnly is switched off around the selection formatting and always
@@ -1677,7 +1677,10 @@ namespace WinBit
 						syncH += pixelSize;
 					}
 
+					Image oldImage = pictureBox1.Image;
 					pictureBox1.Image = bm;
+					if (oldImage != null)
+						oldImage.Dispose();
 				}
 				else 
 				{
@@ -2052,11 +2055,25 @@ namespace WinBit
 
 			sbStatus.Text = "Reading file...";
 
-			FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-
-			byte[] array = new byte[fs.Length];
-			fs.Read(array, 0, (int)fs.Length);
-			fs.Close();
+			FileStream fs = null;
+			byte[] array = null;
+			try 
+			{
+				fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+				array = new byte[fs.Length];
+				fs.Read(array, 0, (int)fs.Length);
+			} 
+			catch (Exception) 
+			{
+				MessageBox.Show(this, "Failed to read file", "WinBit", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				sbStatus.Text = "Idle";
+				return;
+			}
+			finally
+			{
+				if (fs!=null)
+					fs.Close();
+			}
 
 			// BitArray(byte[]) puts each byte's least significant bit at the lowest index.
 			// Reversing every byte first makes bit index 0 the most significant bit, so rows read
@@ -2149,7 +2166,7 @@ namespace WinBit
 			this.cols = cols;
 			currMaxDescrLen = 0;
 
-			for (int i=ba.Count;i>cols;i-=cols) 
+			for (int i=ba.Count-currTrimEnd;i>cols;i-=cols) 
 			{
 				currMaxDescrLen+=cols;
 			}
@@ -2389,9 +2406,10 @@ namespace WinBit
 						i+=searchBA.Count-1;
 					}
 
-					// Progress is computed in uint and changes the status text only when the whole
-					// percentage changes, which limits status bar updates.
-					currProgress = (uint)(100*i) / (uint)(ba.Count-currTrimEnd);
+					// Progress is computed in long, so large files do not overflow, and changes the
+					// status text only when the whole percentage changes, which limits status bar
+					// updates.
+					currProgress = (uint)(100L*i / (ba.Count-currTrimEnd));
 					if (currProgress != prevProgress) 
 					{
 						prevProgress = currProgress;
@@ -3328,7 +3346,7 @@ namespace WinBit
 			{
 				// The new length is the old length, plus the new bits, minus the nbBitsRem bits
 				// replaced at insertPos. The tail after the replaced span moves to follow the new
-				// bits.
+				// bits. The trims are capped to the new length, and the redraw applies them.
 				BitArray tmp = new BitArray(ba.Length + f.bits.Length - f.nbBitsRem);
 				for (int i=0;i<f.insertPos;i++) 
 				{
@@ -3350,6 +3368,9 @@ namespace WinBit
 
 				ba = tmp;
 				filesize = ba.Length;
+				numTrimStart.Maximum = Math.Max(0, filesize - (int)numTrimEnd.Value);
+				numTrimEnd.Maximum = filesize - (int)numTrimStart.Value;
+				btnRedraw.PerformClick();
 			}
 		}
 
@@ -3365,7 +3386,7 @@ namespace WinBit
 			if (f.ShowDialog(this) == DialogResult.OK) 
 			{
 				// Removes nbBitsRem bits starting at insertPos and shifts the tail down by that
-				// many.
+				// many. The trims are capped to the shorter data, and the redraw applies them.
 				BitArray tmp = new BitArray(ba.Length - f.nbBitsRem);
 				for (int i=0;i<f.insertPos;i++) 
 				{
@@ -3379,6 +3400,9 @@ namespace WinBit
 
 				ba = tmp;
 				filesize = ba.Length;
+				numTrimStart.Maximum = Math.Max(0, filesize - (int)numTrimEnd.Value);
+				numTrimEnd.Maximum = filesize - (int)numTrimStart.Value;
+				btnRedraw.PerformClick();
 			}
 		}
 
@@ -3441,7 +3465,7 @@ namespace WinBit
 						i+=searchBA.Count-1;
 					}
 
-					currProgress = (uint)(100*i) / (uint)(ba.Count-currTrimEnd);
+					currProgress = (uint)(100L*i / (ba.Count-currTrimEnd));
 					if (currProgress != prevProgress) 
 					{
 						prevProgress = currProgress;

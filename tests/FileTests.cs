@@ -55,6 +55,10 @@ public class FileTests
 			recent.MenuItems[0].PerformClick();
 			Assert.Equal(24, ((System.Collections.BitArray)ui.Get("ba")).Count);
 
+			using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.None))
+				recent.MenuItems[0].PerformClick();
+			Assert.Equal("Failed to read file", ui.messages[ui.messages.Count - 1]);
+
 			File.Delete(file);
 			recent.MenuItems[0].PerformClick();
 			Assert.Equal("Could not find the file:\n" + file, ui.messages[ui.messages.Count - 1]);
@@ -102,6 +106,16 @@ public class FileTests
 			((ScrollBar)ui.Get("vScrollText")).Value = 80;
 			ui.Call("vScrollText_Scroll");
 			Assert.StartsWith("0640: X.X.X.XX\n", ((RichTextBox)ui.Get("richTextBox1")).Text);
+
+			((NumericUpDown)ui.Get("numTrimEnd")).Value = 3000;
+			((NumericUpDown)ui.Get("numTrimStart")).Value = 100;
+			ui.Call("btnRedraw_Click");
+			((ScrollBar)ui.Get("vScrollText")).Value = 377;
+			ui.Call("vScrollText_Scroll");
+			Assert.Equal("3116: ", ((RichTextBox)ui.Get("richTextBox1")).Text);
+			((NumericUpDown)ui.Get("numTrimStart")).Value = 0;
+			((NumericUpDown)ui.Get("numTrimEnd")).Value = 0;
+			ui.Call("btnRedraw_Click");
 
 			((ScrollBar)ui.Get("vScrollHex")).Value = 80;
 			ui.Call("vScrollHex_Scroll");

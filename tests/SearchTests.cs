@@ -46,6 +46,16 @@ public class SearchTests
 			ui.Answer("OK", "txtPattern", "1010", "chkShowNbOccurences", false);
 			ui.Call("mnuEditSearch_Click");
 			Assert.Single(ui.messages);
+
+			((NumericUpDown)ui.Get("numericUpDown1")).Value = 4;
+			((NumericUpDown)ui.Get("numTrimStart")).Value = 4;
+			((NumericUpDown)ui.Get("numTrimEnd")).Value = 4;
+			ui.Call("btnRedraw_Click");
+			ui.Answer("OK", "txtPattern", "11111", "btnColor", Color.Red, "chkShowNbOccurences", false);
+			ui.Call("mnuEditSearch_Click");
+			Assert.Equal("4: XXXX\n8: XXXX\n", ((RichTextBox)ui.Get("richTextBox1")).Text);
+			Assert.Equal(Color.Red.ToArgb(), textColor(ui, 3).ToArgb());
+			Assert.Equal(Color.Red.ToArgb(), textColor(ui, 11).ToArgb());
 		}
 	}
 
