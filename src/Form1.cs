@@ -1691,7 +1691,10 @@ namespace WinBit
 			{
 				Bitmap ms;
 				ms = drawDisabledImage();
+				Image oldImage = pictureBox1.Image;
 				pictureBox1.Image = ms;
+				if (oldImage != null)
+					oldImage.Dispose();
 			}
 		}
 
