@@ -1584,6 +1584,7 @@ namespace WinBit
 
 		private void draw() 
 		{
+			Image oldImage = pictureBox1.Image;
 			if (ba!=null) 
 			{
 				// Update bit count
@@ -1677,10 +1678,7 @@ namespace WinBit
 						syncH += pixelSize;
 					}
 
-					Image oldImage = pictureBox1.Image;
 					pictureBox1.Image = bm;
-					if (oldImage != null)
-						oldImage.Dispose();
 				}
 				else 
 				{
@@ -1691,11 +1689,12 @@ namespace WinBit
 			{
 				Bitmap ms;
 				ms = drawDisabledImage();
-				Image oldImage = pictureBox1.Image;
 				pictureBox1.Image = ms;
-				if (oldImage != null)
-					oldImage.Dispose();
 			}
+
+			// The image that a branch above replaced is no longer shown, so it is released.
+			if ((oldImage != null) && (oldImage != pictureBox1.Image))
+				oldImage.Dispose();
 		}
 
 		private System.Drawing.Bitmap drawDisabledImage() 
