@@ -126,6 +126,8 @@ namespace WinBit
 		bool textModeEnabled = true;
 		bool graphicModeEnabled = true;
 		int currStartIndexText = 0;
+		Font ulFont = null;
+		Font ulFontBase = null;
 		int textScrollPos = 0;
 		int graphScrollPosH = 0;
 		int graphScrollPosV = 0;
@@ -1470,8 +1472,13 @@ namespace WinBit
 		{
 			Font oldFont = richTextBox1.Font;
 
-			// Mark found bit pattern with underline
-			Font ulFont = new Font(oldFont,System.Drawing.FontStyle.Underline | oldFont.Style);
+			// Mark found bit pattern with underline. The underline font is made again only when
+			// the view's font has changed, not on every redraw.
+			if (ulFontBase != oldFont) 
+			{
+				ulFontBase = oldFont;
+				ulFont = new Font(oldFont,System.Drawing.FontStyle.Underline | oldFont.Style);
+			}
 
 			int rows = (richTextBox1.Height/richTextBox1.Font.Height) +2;
 			if (ba!=null && textModeEnabled) 
