@@ -487,7 +487,7 @@ namespace WinBit
 			this.dotNetMenuProvider1.SetDrawSpecial(this.mnuEditBitpatterns, true);
 			this.mnuEditBitpatterns.Index = 11;
 			this.mnuEditBitpatterns.Text = "Bit patterns...";
-			this.mnuEditBitpatterns.Click += new System.EventHandler(this.menuItem4_Click);
+			this.mnuEditBitpatterns.Click += new System.EventHandler(this.mnuEditBitpatterns_Click);
 			// 
 			// mnuEditPrefs
 			// 
@@ -2532,7 +2532,7 @@ namespace WinBit
 			}
 		}
 
-		private void menuItem4_Click(object sender, System.EventArgs e)
+		private void mnuEditBitpatterns_Click(object sender, System.EventArgs e)
 		{
 			BitPatternsForm b = new BitPatternsForm(patternArrayList);
 			b.ShowDialog(this);

@@ -154,7 +154,7 @@ public class SearchTests
 			ui.Answer("Add", "txtName", "gone", "txtPattern", "01");
 			ui.Answer("Remove", "lstPatterns", 2);
 			ui.Answer("Close");
-			ui.Call("menuItem4_Click");
+			ui.Call("mnuEditBitpatterns_Click");
 			Assert.Equal(new object[] { "Enter a name and a bit pattern of 0s and 1s" }, ui.messages.ToArray());
 			Assert.Equal(2, ((ArrayList)ui.Get("patternArrayList")).Count);
 

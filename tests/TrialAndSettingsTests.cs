@@ -82,7 +82,7 @@ public class TrialAndSettingsTests
 			ui.Call("mnuEditPrefs_Click");
 			ui.Answer("Add", "txtName", "sync", "txtPattern", "0110");
 			ui.Answer("Close");
-			ui.Call("menuItem4_Click");
+			ui.Call("mnuEditBitpatterns_Click");
 			ui.Answer("OK", "numBits", 5);
 			ui.Call("mnuTransformRx_Click");
 			((NumericUpDown)ui.Get("numericUpDown1")).Value = 16;
