@@ -38,7 +38,7 @@ namespace WinBit
 		private int cols = 0;
 		private System.Windows.Forms.MenuItem menuItem2;
 		private System.Windows.Forms.MenuItem mnuEditPrefs;
-		private DotNetWidgets.DotNetToolbarButtonItem dotNetToolbarButtonItem1;
+		private DotNetWidgets.DotNetToolbarButtonItem tbPrefs;
 		private System.Windows.Forms.MenuItem menuItem3;
 		private System.Windows.Forms.MenuItem mnuEditFont;
 		private System.Windows.Forms.FontDialog fontDialog1;
@@ -49,7 +49,7 @@ namespace WinBit
 		private System.Windows.Forms.NumericUpDown numTrimStart;
 		private System.Windows.Forms.Button btnRedraw;
 		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.NumericUpDown numericUpDown1;
+		private System.Windows.Forms.NumericUpDown numBitsPerRow;
 		private System.Windows.Forms.MenuItem mnuEditBitpatterns;
 		private System.Windows.Forms.MenuItem mnuEditSearchBP;
 		private System.Windows.Forms.MenuItem mnuHelp;
@@ -92,7 +92,7 @@ namespace WinBit
 		private DotNetWidgets.DotNetToolbarButtonItem tbClearSearchRes;
 		private System.Windows.Forms.MenuItem menuItem8;
 		private System.Windows.Forms.MenuItem mnuFileRecent;
-		private DotNetWidgets.DotNetToolbarButtonItem dotNetToolbarButtonItem2;
+		private DotNetWidgets.DotNetToolbarButtonItem tbHelp;
 		private System.Collections.ArrayList recent;
 		private System.Windows.Forms.MenuItem menuItem9;
 		private System.Windows.Forms.MenuItem mnuTransformInvert;
@@ -230,12 +230,12 @@ namespace WinBit
 			this.tbSave = new DotNetWidgets.DotNetToolbarButtonItem();
 			this.tbStop = new DotNetWidgets.DotNetToolbarButtonItem();
 			this.tbStats = new DotNetWidgets.DotNetToolbarButtonItem();
-			this.dotNetToolbarButtonItem1 = new DotNetWidgets.DotNetToolbarButtonItem();
+			this.tbPrefs = new DotNetWidgets.DotNetToolbarButtonItem();
 			this.tbFont = new DotNetWidgets.DotNetToolbarButtonItem();
 			this.tbSearch = new DotNetWidgets.DotNetToolbarButtonItem();
 			this.tbClearSearchRes = new DotNetWidgets.DotNetToolbarButtonItem();
 			this.tbFindPattern = new DotNetWidgets.DotNetToolbarButtonItem();
-			this.dotNetToolbarButtonItem2 = new DotNetWidgets.DotNetToolbarButtonItem();
+			this.tbHelp = new DotNetWidgets.DotNetToolbarButtonItem();
 			this.smallImageList = new System.Windows.Forms.ImageList(this.components);
 			this.dotNetMenuProvider1 = new DotNetWidgets.DotNetMenuProvider();
 			this.statusBar1 = new System.Windows.Forms.StatusBar();
@@ -246,7 +246,7 @@ namespace WinBit
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.numTrimStart = new System.Windows.Forms.NumericUpDown();
 			this.numTrimEnd = new System.Windows.Forms.NumericUpDown();
-			this.numericUpDown1 = new System.Windows.Forms.NumericUpDown();
+			this.numBitsPerRow = new System.Windows.Forms.NumericUpDown();
 			this.label1 = new System.Windows.Forms.Label();
 			this.label2 = new System.Windows.Forms.Label();
 			this.label3 = new System.Windows.Forms.Label();
@@ -276,7 +276,7 @@ namespace WinBit
 			this.panel1.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.numTrimStart)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.numTrimEnd)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numBitsPerRow)).BeginInit();
 			this.panel2.SuspendLayout();
 			this.tabControl1.SuspendLayout();
 			this.tabPage1.SuspendLayout();
@@ -659,12 +659,12 @@ namespace WinBit
 																						   this.tbSave,
 																						   this.tbStop,
 																						   this.tbStats,
-																						   this.dotNetToolbarButtonItem1,
+																						   this.tbPrefs,
 																						   this.tbFont,
 																						   this.tbSearch,
 																						   this.tbClearSearchRes,
 																						   this.tbFindPattern,
-																						   this.dotNetToolbarButtonItem2});
+																						   this.tbHelp});
 			this.dotNetToolbar1.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.dotNetToolbar1.ImageList = this.smallImageList;
 			this.dotNetToolbar1.Location = new System.Drawing.Point(0, 0);
@@ -708,11 +708,11 @@ namespace WinBit
 			this.tbStats.MenuInvoke = this.mnuViewStats;
 			this.tbStats.ToolTipText = "View file statistics";
 			// 
-			// dotNetToolbarButtonItem1
+			// tbPrefs
 			// 
-			this.dotNetToolbarButtonItem1.ImageIndex = 5;
-			this.dotNetToolbarButtonItem1.MenuInvoke = this.mnuEditPrefs;
-			this.dotNetToolbarButtonItem1.ToolTipText = "Change preferences";
+			this.tbPrefs.ImageIndex = 5;
+			this.tbPrefs.MenuInvoke = this.mnuEditPrefs;
+			this.tbPrefs.ToolTipText = "Change preferences";
 			// 
 			// tbFont
 			// 
@@ -742,12 +742,12 @@ namespace WinBit
 			this.tbFindPattern.MenuInvoke = this.mnuEditSearchBP;
 			this.tbFindPattern.ToolTipText = "Search for bit patterns";
 			// 
-			// dotNetToolbarButtonItem2
+			// tbHelp
 			// 
-			this.dotNetToolbarButtonItem2.BeginGroup = true;
-			this.dotNetToolbarButtonItem2.ImageIndex = 10;
-			this.dotNetToolbarButtonItem2.MenuInvoke = this.mnuHelpHelp;
-			this.dotNetToolbarButtonItem2.ToolTipText = "Help";
+			this.tbHelp.BeginGroup = true;
+			this.tbHelp.ImageIndex = 10;
+			this.tbHelp.MenuInvoke = this.mnuHelpHelp;
+			this.tbHelp.ToolTipText = "Help";
 			// 
 			// smallImageList
 			// 
@@ -790,7 +790,7 @@ namespace WinBit
 			this.panel1.Controls.AddRange(new System.Windows.Forms.Control[] {
 																				 this.numTrimStart,
 																				 this.numTrimEnd,
-																				 this.numericUpDown1,
+																				 this.numBitsPerRow,
 																				 this.label1,
 																				 this.label2,
 																				 this.label3,
@@ -830,24 +830,24 @@ namespace WinBit
 			this.numTrimEnd.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.numTrimEnd.ValueChanged += new System.EventHandler(this.numTrimEnd_ValueChanged);
 			// 
-			// numericUpDown1
+			// numBitsPerRow
 			// 
-			this.numericUpDown1.Location = new System.Drawing.Point(72, 4);
-			this.numericUpDown1.Maximum = new System.Decimal(new int[] {
+			this.numBitsPerRow.Location = new System.Drawing.Point(72, 4);
+			this.numBitsPerRow.Maximum = new System.Decimal(new int[] {
 																		   3500,
 																		   0,
 																		   0,
 																		   0});
-			this.numericUpDown1.Minimum = new System.Decimal(new int[] {
+			this.numBitsPerRow.Minimum = new System.Decimal(new int[] {
 																		   3,
 																		   0,
 																		   0,
 																		   0});
-			this.numericUpDown1.Name = "numericUpDown1";
-			this.numericUpDown1.Size = new System.Drawing.Size(64, 20);
-			this.numericUpDown1.TabIndex = 2;
-			this.numericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.numericUpDown1.Value = new System.Decimal(new int[] {
+			this.numBitsPerRow.Name = "numBitsPerRow";
+			this.numBitsPerRow.Size = new System.Drawing.Size(64, 20);
+			this.numBitsPerRow.TabIndex = 2;
+			this.numBitsPerRow.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.numBitsPerRow.Value = new System.Decimal(new int[] {
 																		 100,
 																		 0,
 																		 0,
@@ -1119,7 +1119,7 @@ namespace WinBit
 			this.panel1.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.numTrimStart)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numTrimEnd)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numBitsPerRow)).EndInit();
 			this.panel2.ResumeLayout(false);
 			this.tabControl1.ResumeLayout(false);
 			this.tabPage1.ResumeLayout(false);
@@ -2102,7 +2102,7 @@ namespace WinBit
 			numTrimStart.Maximum = (decimal)filesize;
 			numTrimEnd.Maximum = (decimal)filesize;
 
-			int cols = (int)numericUpDown1.Value;
+			int cols = (int)numBitsPerRow.Value;
 			int trimStart = (int)numTrimStart.Value;
 			currTrimStart = trimStart;
 			int trimEnd = (int)numTrimEnd.Value;
@@ -2167,7 +2167,7 @@ namespace WinBit
 			searchResArray.Clear();
 			tbClearSearchRes.Enabled = false;
 
-			int cols = (int)numericUpDown1.Value;
+			int cols = (int)numBitsPerRow.Value;
 			int trimStart = (int)numTrimStart.Value;
 			currTrimStart = trimStart;
 			int trimEnd = (int)numTrimEnd.Value;
@@ -2214,7 +2214,7 @@ namespace WinBit
 			patternArrayList = cfg.patternArrayList;
 			str0 = cfg.str0;
 			str1 = cfg.str1;
-			numericUpDown1.Value = cfg.bitsPerRow;
+			numBitsPerRow.Value = cfg.bitsPerRow;
 
 			Font f = new Font(cfg.fontName, cfg.fontSize, cfg.fontStyle, cfg.fontUnit,cfg.GdiCharSet);
 			
@@ -2284,7 +2284,7 @@ namespace WinBit
 			cfg.patternArrayList = patternArrayList;
 			cfg.str0 = str0;
 			cfg.str1 = str1;
-			cfg.bitsPerRow = (int)numericUpDown1.Value;
+			cfg.bitsPerRow = (int)numBitsPerRow.Value;
 			cfg.fontName = richTextBox1.Font.Name;
 			cfg.fontSize = richTextBox1.Font.Size;
 			cfg.fontStyle = richTextBox1.Font.Style;

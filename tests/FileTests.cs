@@ -79,7 +79,7 @@ public class FileTests
 		string copy = file + ".out";
 		using (Ui ui = new Ui(file))
 		{
-			((NumericUpDown)ui.Get("numericUpDown1")).Value = 4;
+			((NumericUpDown)ui.Get("numBitsPerRow")).Value = 4;
 			((NumericUpDown)ui.Get("numTrimStart")).Value = 4;
 			((NumericUpDown)ui.Get("numTrimEnd")).Value = 3;
 			ui.Call("btnRedraw_Click");
@@ -100,7 +100,7 @@ public class FileTests
 		data[80] = 0xAB;
 		using (Ui ui = new Ui(Ui.TempFile(data)))
 		{
-			((NumericUpDown)ui.Get("numericUpDown1")).Value = 8;
+			((NumericUpDown)ui.Get("numBitsPerRow")).Value = 8;
 			ui.Call("btnRedraw_Click");
 
 			((ScrollBar)ui.Get("vScrollText")).Value = 80;

@@ -47,7 +47,7 @@ public class SearchTests
 			ui.Call("mnuEditSearch_Click");
 			Assert.Single(ui.messages);
 
-			((NumericUpDown)ui.Get("numericUpDown1")).Value = 4;
+			((NumericUpDown)ui.Get("numBitsPerRow")).Value = 4;
 			((NumericUpDown)ui.Get("numTrimStart")).Value = 4;
 			((NumericUpDown)ui.Get("numTrimEnd")).Value = 4;
 			ui.Call("btnRedraw_Click");

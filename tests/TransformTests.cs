@@ -39,7 +39,7 @@ public class TransformTests
 			Assert.Equal("0010010110000001010101110010001111001100", transform(ui, original, "mnuTransformRx_Click", true));
 			Assert.Equal(5, ui.Get("rxval"));
 
-			((NumericUpDown)ui.Get("numericUpDown1")).Value = 5;
+			((NumericUpDown)ui.Get("numBitsPerRow")).Value = 5;
 			ui.Call("btnRedraw_Click");
 			Assert.Equal("0010010110000001010101110010001111001010", transform(ui, original, "mnuTransformRowReverse_Click", false));
 			Assert.StartsWith("02: X..X.\n07: XX...\n", ((RichTextBox)ui.Get("richTextBox1")).Text);

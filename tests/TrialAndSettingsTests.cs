@@ -85,7 +85,7 @@ public class TrialAndSettingsTests
 			ui.Call("mnuEditBitpatterns_Click");
 			ui.Answer("OK", "numBits", 5);
 			ui.Call("mnuTransformRx_Click");
-			((NumericUpDown)ui.Get("numericUpDown1")).Value = 16;
+			((NumericUpDown)ui.Get("numBitsPerRow")).Value = 16;
 			((RichTextBox)ui.Get("richTextBox1")).Font = new Font("DejaVu Sans Mono", 11);
 			((TabControl)ui.Get("tabControl1")).SelectedIndex = 2;
 			ui.form.Size = new Size(640, 480);
@@ -108,7 +108,7 @@ public class TrialAndSettingsTests
 			Assert.Equal(new object[] { false, true, false, false, true, false, false, true, 5 },
 				new object[] { ui.Get("textModeEnabled"), ui.Get("graphicModeEnabled"), ui.Get("hexModeEnabled"), ui.Get("showAscii"),
 				ui.Get("adrByteHex"), ui.Get("adrByteDec"), ui.Get("adrBit"), ui.Get("reverseRemainder"), ui.Get("rxval") });
-			Assert.Equal(16, ((NumericUpDown)ui.Get("numericUpDown1")).Value);
+			Assert.Equal(16, ((NumericUpDown)ui.Get("numBitsPerRow")).Value);
 			Assert.Equal("Hex mode", ((TabControl)ui.Get("tabControl1")).SelectedTab.Text);
 			Assert.Equal(new Size(640, 480), ui.form.Size);
 			BitPattern bp = (BitPattern)((ArrayList)ui.Get("patternArrayList"))[0];

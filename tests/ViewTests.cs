@@ -12,7 +12,7 @@ public class ViewTests
 		data[0] = 0x41;
 		using (Ui ui = new Ui(Ui.TempFile(data)))
 		{
-			((NumericUpDown)ui.Get("numericUpDown1")).Value = 8;
+			((NumericUpDown)ui.Get("numBitsPerRow")).Value = 8;
 			ui.messages.Clear();
 			ui.Answer("OK", "txt0", "", "txt1", "1");
 			ui.Answer("OK", "txt0", "0", "btnColOne", Color.Red, "btnBack", Color.Navy, "rbAdrByteHex", true);
