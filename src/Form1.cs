@@ -1304,7 +1304,7 @@ namespace WinBit
 				int tmpCols = cols;
 				// Hex rows must hold whole bytes, so the row width is rounded up to the next
 				// multiple of 8. For example, 100 bits per row becomes 104, or 13 bytes per row.
-				while ((Math.IEEERemainder((double)tmpCols, 8) != 0)) 
+				while ((Math.IEEERemainder(tmpCols, 8) != 0)) 
 				{
 					tmpCols++;
 				}
@@ -1360,7 +1360,7 @@ namespace WinBit
 				byte b = 0;
 				int rows = (richTextBox2.Height/richTextBox2.Font.Height) +2;
 
-				while ((Math.IEEERemainder((double)tmpCols, 8) != 0)) 
+				while ((Math.IEEERemainder(tmpCols, 8) != 0)) 
 				{
 					tmpCols++;
 				}
@@ -2099,8 +2099,8 @@ namespace WinBit
 			numTrimStart.Value = new Decimal(0);
 			numTrimEnd.Value = new Decimal(0);
 			filesize = ba.Length;
-			numTrimStart.Maximum = (decimal)filesize;
-			numTrimEnd.Maximum = (decimal)filesize;
+			numTrimStart.Maximum = filesize;
+			numTrimEnd.Maximum = filesize;
 
 			int cols = (int)numBitsPerRow.Value;
 			int trimStart = (int)numTrimStart.Value;
@@ -2199,7 +2199,7 @@ namespace WinBit
 
 		private void readSettings() 
 		{
-			string path = System.Threading.Thread.GetDomain().BaseDirectory.ToString();
+			string path = System.Threading.Thread.GetDomain().BaseDirectory;
 			string file = path + "\\Config.xml";
 
 			Config cfg = Config.DeSerializer(file);
@@ -2271,7 +2271,7 @@ namespace WinBit
 
 		private void saveSettings() 
 		{
-			string path = System.Threading.Thread.GetDomain().BaseDirectory.ToString();
+			string path = System.Threading.Thread.GetDomain().BaseDirectory;
 			string file = path + "\\Config.xml";
 
 			Config cfg = new Config();
@@ -2480,12 +2480,12 @@ namespace WinBit
 		{
 			// These two handlers keep start trim plus end trim at or below filesize, by capping
 			// each control at what the other leaves.
-			numTrimEnd.Maximum = (decimal)(filesize - (int)numTrimStart.Value);
+			numTrimEnd.Maximum = filesize - (int)numTrimStart.Value;
 		}
 
 		private void numTrimEnd_ValueChanged(object sender, System.EventArgs e)
 		{
-			numTrimStart.Maximum = (decimal)(filesize - (int)numTrimEnd.Value);
+			numTrimStart.Maximum = filesize - (int)numTrimEnd.Value;
 		}
 
 		private void mnuEditPrefs_Click(object sender, System.EventArgs e)
@@ -2636,7 +2636,7 @@ namespace WinBit
 
 		private void mnuHelpHelp_Click(object sender, System.EventArgs e)
 		{
-			string path = System.Threading.Thread.GetDomain().BaseDirectory.ToString();
+			string path = System.Threading.Thread.GetDomain().BaseDirectory;
 			string file = path + "\\Help.chm";
 
 			if (System.IO.File.Exists(file)) 
@@ -2779,7 +2779,7 @@ namespace WinBit
 				{
 					if (reverseRemainder) 
 					{
-						int ii = (int)(ba.Count - currTrimEnd) - i;
+						int ii = (ba.Count - currTrimEnd) - i;
 
 						for (int iii=0;iii<ii;iii++) 
 						{
@@ -2846,7 +2846,7 @@ namespace WinBit
 				{
 					if (reverseRemainder) 
 					{
-						int ii = (int)(ba.Count - currTrimEnd) - i;
+						int ii = (ba.Count - currTrimEnd) - i;
 
 						for (int iii=0;iii<ii;iii++) 
 						{
@@ -2933,7 +2933,7 @@ namespace WinBit
 				{
 					if (reverseRemainder) 
 					{
-						int ii = (int)(ba.Count - currTrimEnd) - i;
+						int ii = (ba.Count - currTrimEnd) - i;
 
 						for (int iii=0;iii<ii;iii++) 
 						{
@@ -3091,7 +3091,7 @@ namespace WinBit
 			// index is also its list index. Reopening an entry moves it to the front.
 			for (int i=0;i<mnuFileRecent.MenuItems.Count;i++) 
 			{
-				if (((MenuItem)sender).Equals(mnuFileRecent.MenuItems[i])) 
+				if (sender.Equals(mnuFileRecent.MenuItems[i])) 
 				{
 					itemIndex = i;
 					break;
@@ -3206,7 +3206,7 @@ namespace WinBit
 				{
 					if (reverseRemainder) 
 					{
-						int ii = (int)(ba.Count - currTrimEnd) - i;
+						int ii = (ba.Count - currTrimEnd) - i;
 
 						for (int iii=0;iii<ii;iii++) 
 						{
@@ -3247,7 +3247,7 @@ namespace WinBit
 				// are dropped. For example, 13 bits save as one byte. Bytes are packed most
 				// significant bit first, matching the byte reversal in openFile.
 				int lengthToSave = ba.Length-currTrimStart-currTrimEnd;
-				while (Math.IEEERemainder((double)lengthToSave, 8) != 0) 
+				while (Math.IEEERemainder(lengthToSave, 8) != 0) 
 				{
 					lengthToSave--;
 				}
