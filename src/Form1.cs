@@ -1356,7 +1356,6 @@ namespace WinBit
 				int totalCount = ba.Count - currTrimEnd;
 				int tmpCols = cols;
 				int columnCount = 0;
-				int rowCount = 0;
 				byte b = 0;
 				int rows = (richTextBox2.Height/richTextBox2.Font.Height) +2;
 
@@ -1421,7 +1420,6 @@ namespace WinBit
 
 						sb.Append(tmp + " ");
 
-						rowCount++;
 						columnCount+=8;
 						index += 8;
 						// Control characters are shown as a space in the ASCII column so they
@@ -1694,9 +1692,7 @@ namespace WinBit
 			}
 			else if (!graphicModeEnabled) 
 			{
-				Bitmap ms;
-				ms = drawDisabledImage();
-				pictureBox1.Image = ms;
+				pictureBox1.Image = drawDisabledImage();
 			}
 
 			// The image that a branch above replaced is no longer shown, so it is released.
@@ -2103,10 +2099,8 @@ namespace WinBit
 			numTrimEnd.Maximum = filesize;
 
 			int cols = (int)numBitsPerRow.Value;
-			int trimStart = (int)numTrimStart.Value;
-			currTrimStart = trimStart;
-			int trimEnd = (int)numTrimEnd.Value;
-			currTrimEnd = trimEnd;
+			currTrimStart = (int)numTrimStart.Value;
+			currTrimEnd = (int)numTrimEnd.Value;
 			currMaxDescrLen = 0;
 
 			// Adds cols until the running count no longer exceeds cols. The result is the start
@@ -2168,10 +2162,8 @@ namespace WinBit
 			tbClearSearchRes.Enabled = false;
 
 			int cols = (int)numBitsPerRow.Value;
-			int trimStart = (int)numTrimStart.Value;
-			currTrimStart = trimStart;
-			int trimEnd = (int)numTrimEnd.Value;
-			currTrimEnd = trimEnd;
+			currTrimStart = (int)numTrimStart.Value;
+			currTrimEnd = (int)numTrimEnd.Value;
 			this.cols = cols;
 			currMaxDescrLen = 0;
 
@@ -2364,7 +2356,6 @@ namespace WinBit
 			{
 				abortSearch = false;
 				tbStop.Enabled = true;
-				Color markColor = f.markColor;
 
 				sbStatus.Text = "Searching...";
 				ArrayList positions = new ArrayList();
@@ -2442,16 +2433,13 @@ namespace WinBit
 					sbStatus.Text = "Displaying search results";
 					Application.DoEvents();
 
-					int len = searchBA.Count;
-					Color c = markColor;
 					int[] positionsArray = new int[positions.Count];
 					for (int i=0;i<positions.Count;i++) 
 					{
 						positionsArray[i] = (int)positions[i];
 					}
 
-					SearchResult sr = new SearchResult(len, c, positionsArray, f.pattern);
-					searchResArray.Add(sr);
+					searchResArray.Add(new SearchResult(searchBA.Count, f.markColor, positionsArray, f.pattern));
 					draw();
 					btnRedraw.Focus();
 					drawText();
@@ -3071,8 +3059,7 @@ namespace WinBit
 				count -= cols;
 			}
 
-			int len2 = 0;
-			len2 = max.ToString().Length - val.ToString().Length;
+			int len2 = max.ToString().Length - val.ToString().Length;
 			string extra = "";
 			while (len2 > 0)
 			{
@@ -3427,7 +3414,6 @@ namespace WinBit
 			{
 				abortSearch = false;
 				tbStop.Enabled = true;
-				Color markColor = f.markColor;
 
 				sbStatus.Text = "Searching...";
 				ArrayList positions = new ArrayList();
@@ -3496,16 +3482,13 @@ namespace WinBit
 					sbStatus.Text = "Displaying search results";
 					Application.DoEvents();
 
-					int len = searchBA.Count;
-					Color c = markColor;
 					int[] positionsArray = new int[positions.Count];
 					for (int i=0;i<positions.Count;i++) 
 					{
 						positionsArray[i] = (int)positions[i];
 					}
 
-					SearchResult sr = new SearchResult(len, c, positionsArray, f.pattern);
-					searchResArray.Add(sr);
+					searchResArray.Add(new SearchResult(searchBA.Count, f.markColor, positionsArray, f.pattern));
 					draw();
 					btnRedraw.Focus();
 					drawText();
