@@ -1468,14 +1468,14 @@ namespace WinBit
 
 		private void drawText() 
 		{
-			Font oldFont = richTextBox1.Font;
+			Font viewFont = richTextBox1.Font;
 
 			// Mark found bit pattern with underline. The underline font is made again only when
 			// the view's font has changed, not on every redraw.
-			if (ulFontBase != oldFont) 
+			if (ulFontBase != viewFont) 
 			{
-				ulFontBase = oldFont;
-				ulFont = new Font(oldFont,System.Drawing.FontStyle.Underline | oldFont.Style);
+				ulFontBase = viewFont;
+				ulFont = new Font(viewFont,System.Drawing.FontStyle.Underline | viewFont.Style);
 			}
 
 			int rows = (richTextBox1.Height/richTextBox1.Font.Height) +2;
@@ -1598,13 +1598,13 @@ namespace WinBit
 
 			if (ba!=null && graphicModeEnabled) 
 			{
-				int syncI = 0;
-				int syncH = 0;
+				int x = 0;
+				int y = 0;
 				SearchResult markResult = null;
 				Color color = Color.Black;
 
-				int rows = 0;
-				int cols2 = 0;
+				int height = 0;
+				int width = 0;
 				int rowCount = ba.Count/cols +1;
 				int bitIndex = (vScroll.Value*cols) + hScroll.Value+currTrimStart;
 
@@ -1612,30 +1612,30 @@ namespace WinBit
 				// by pixelSize square, starting at the scroll offset.
 				if ((cols - hScroll.Value)*pixelSize > pictureBox1.Width) 
 				{
-					cols2 = pictureBox1.Width;
+					width = pictureBox1.Width;
 				}
 				else 
 				{
-					cols2 = (cols - hScroll.Value)*pixelSize;
+					width = (cols - hScroll.Value)*pixelSize;
 				}
 				if ((rowCount - vScroll.Value)*pixelSize > pictureBox1.Height) 
 				{
-					rows = pictureBox1.Height;
+					height = pictureBox1.Height;
 				}
 				else 
 				{
-					rows = (rowCount - vScroll.Value)*pixelSize;
+					height = (rowCount - vScroll.Value)*pixelSize;
 				}
 
-				if ((cols2>0) && (rows>0)) 
+				if ((width>0) && (height>0)) 
 				{
-					Bitmap bm = new Bitmap(cols2, rows);
+					Bitmap bm = new Bitmap(width, height);
 
-					while (syncH < rows) 
+					while (y < height) 
 					{
 						int j = 0;
-						syncI = 0;
-						for (j=0;syncI<cols2;j++) 
+						x = 0;
+						for (j=0;x<width;j++) 
 						{
 							if (bitIndex+j < ba.Count) 
 							{
@@ -1668,19 +1668,19 @@ namespace WinBit
 								{
 									// Bits at or beyond the trim end are left unpainted, and so
 									// are pixels outside the bitmap.
-									if (((syncI + l) < cols2) && ((syncH + k) < rows) && (bitIndex + j < ba.Count-currTrimEnd)) 
+									if (((x + l) < width) && ((y + k) < height) && (bitIndex + j < ba.Count-currTrimEnd)) 
 									{
-										bm.SetPixel(syncI + l, syncH + k, color);
+										bm.SetPixel(x + l, y + k, color);
 									}
 								}
 							}
 
-							syncI++;
-							syncI += (pixelSize-1);
+							x++;
+							x += (pixelSize-1);
 						}
 
 						bitIndex += cols;
-						syncH += pixelSize;
+						y += pixelSize;
 					}
 
 					pictureBox1.Image = bm;
@@ -3059,12 +3059,12 @@ namespace WinBit
 				count -= cols;
 			}
 
-			int len2 = max.ToString().Length - val.ToString().Length;
+			int zeros = max.ToString().Length - val.ToString().Length;
 			string extra = "";
-			while (len2 > 0)
+			while (zeros > 0)
 			{
 				extra += "0";
-				len2--;
+				zeros--;
 			}
 
 			return extra + val.ToString() + ": ";
