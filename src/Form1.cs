@@ -2767,11 +2767,11 @@ namespace WinBit
 				{
 					if (reverseRemainder) 
 					{
-						int ii = (ba.Count - currTrimEnd) - i;
+						int remainder = (ba.Count - currTrimEnd) - i;
 
-						for (int iii=0;iii<ii;iii++) 
+						for (int iii=0;iii<remainder;iii++) 
 						{
-							ba2.Set(i+iii, ba[i+ii-iii-1]);
+							ba2.Set(i+iii, ba[i+remainder-iii-1]);
 						}
 					}
 					else 
@@ -2834,11 +2834,11 @@ namespace WinBit
 				{
 					if (reverseRemainder) 
 					{
-						int ii = (ba.Count - currTrimEnd) - i;
+						int remainder = (ba.Count - currTrimEnd) - i;
 
-						for (int iii=0;iii<ii;iii++) 
+						for (int iii=0;iii<remainder;iii++) 
 						{
-							ba2.Set(i+iii, ba[i+ii-iii-1]);
+							ba2.Set(i+iii, ba[i+remainder-iii-1]);
 						}
 					}
 					else 
@@ -2921,11 +2921,11 @@ namespace WinBit
 				{
 					if (reverseRemainder) 
 					{
-						int ii = (ba.Count - currTrimEnd) - i;
+						int remainder = (ba.Count - currTrimEnd) - i;
 
-						for (int iii=0;iii<ii;iii++) 
+						for (int iii=0;iii<remainder;iii++) 
 						{
-							ba2.Set(i+iii, ba[i+ii-iii-1]);
+							ba2.Set(i+iii, ba[i+remainder-iii-1]);
 						}
 					}
 					else 
@@ -3193,11 +3193,11 @@ namespace WinBit
 				{
 					if (reverseRemainder) 
 					{
-						int ii = (ba.Count - currTrimEnd) - i;
+						int remainder = (ba.Count - currTrimEnd) - i;
 
-						for (int iii=0;iii<ii;iii++) 
+						for (int iii=0;iii<remainder;iii++) 
 						{
-							ba2.Set(i+iii, ba[i+ii-iii-1]);
+							ba2.Set(i+iii, ba[i+remainder-iii-1]);
 						}
 					}
 					else 
