@@ -27,6 +27,10 @@ public class Ui : IDisposable
 		timer.Tick += new EventHandler(tick);
 		timer.Start();
 		form = new Form1(args);
+		// Mono's file dialog opens where the last one was left (~/.mono/mwf_config) and hangs
+		// listing a folder that holds a FIFO, as /tmp does while dotnet runs.
+		((FileDialog)Get("openFileDialog1")).InitialDirectory = AppDomain.CurrentDomain.BaseDirectory;
+		((FileDialog)Get("saveFileDialog1")).InitialDirectory = AppDomain.CurrentDomain.BaseDirectory;
 		try
 		{
 			form.Show();
